@@ -11,9 +11,9 @@ public int Alpha;
 		{
 			// The saved unlock value only grows; the scene build index minus 2 is taken as the
 			// level number.
-			if(PlayerPrefs.GetInt("unlockedLevels") <Application.loadedLevel - 2)
+			if(PlayerPrefs.GetInt("Active_Levels") <Application.loadedLevel - 2)
 			{
-				PlayerPrefs.SetInt("unlockedLevels", Application.loadedLevel - 2);
+				PlayerPrefs.SetInt("Active_Levels", Application.loadedLevel - 2);
 			}
 
 			Application.LoadLevel("Game Over");

@@ -54,9 +54,9 @@ public class ObjectiveScript : MonoBehaviour {
 	{
 		// Same unlock rule as LevelCompleteScript: build index minus 2, and the stored value only
 		// grows.
-		if(PlayerPrefs.GetInt("unlockedLevels") <Application.loadedLevel - 2)
+		if(PlayerPrefs.GetInt("Active_Levels") <Application.loadedLevel - 2)
 		{
-			PlayerPrefs.SetInt("unlockedLevels", Application.loadedLevel - 2);
+			PlayerPrefs.SetInt("Active_Levels", Application.loadedLevel - 2);
 		}
 		PlayerPrefs.SetInt("Earning",200);
 		PlayerPrefs.SetString("GameOver","LevelComplete");

@@ -137,23 +137,26 @@ public class JobTests
 	}
 
 	[Fact]
-	public void TheVehicleFinishesTheLevel()
+	public void TheVehicleFinishesTheLevelAndUnlocksTheMenuButtons()
 	{
 		Application.LoadLevel("Level 3");
 		Add<LevelCompleteScript>().gameObject.SendMessage("OnTriggerEnter", Add<Collider>("Vehicle"));
-		Assert.Equal((3, "Game Over"), (PlayerPrefs.GetInt("unlockedLevels"), Application.loadedLevelName));
+		Assert.Equal("Game Over", Application.loadedLevelName);
+		ModeSelection menu = Menu();
+		menu.gameObject.SendMessage("Start");
+		Assert.Equal(new[] { true, true, true, false, false }, Unlocked(menu));
 	}
 
 	[Fact]
 	public void TheUnlockValueOnlyGrowsAndOnlyTheVehicleFinishes()
 	{
 		Application.LoadLevel("Level 2");
-		PlayerPrefs.SetInt("unlockedLevels", 4);
+		PlayerPrefs.SetInt("Active_Levels", 4);
 		GameObject finish = Add<LevelCompleteScript>().gameObject;
 		finish.SendMessage("OnTriggerEnter", Add<Collider>("Item"));
 		Assert.Equal("Level 2", Application.loadedLevelName);
 		finish.SendMessage("OnTriggerEnter", Add<Collider>("Vehicle"));
-		Assert.Equal((4, "Game Over"), (PlayerPrefs.GetInt("unlockedLevels"), Application.loadedLevelName));
+		Assert.Equal((4, "Game Over"), (PlayerPrefs.GetInt("Active_Levels"), Application.loadedLevelName));
 	}
 
 	[Fact]
@@ -260,7 +263,7 @@ public class JobTests
 		Time.Advance(3);
 		Assert.Equal((true, "Level 3"), (objective.wheatontruck.activeSelf, Application.loadedLevelName));
 		Time.Advance(1);
-		Assert.Equal((3, 200, "LevelComplete", "Game Over"), (PlayerPrefs.GetInt("unlockedLevels"), PlayerPrefs.GetInt("Earning"), PlayerPrefs.GetString("GameOver"), Application.loadedLevelName));
+		Assert.Equal((3, 200, "LevelComplete", "Game Over"), (PlayerPrefs.GetInt("Active_Levels"), PlayerPrefs.GetInt("Earning"), PlayerPrefs.GetString("GameOver"), Application.loadedLevelName));
 	}
 
 	[Fact]
