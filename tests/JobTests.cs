@@ -22,10 +22,11 @@ public class JobTests
 
 	static T Add<T>(string tag = "Untagged") where T : Component, new() => new GameObject(typeof(T).Name) { tag = tag }.AddComponent<T>();
 
-	static GameObject Make(bool active = true)
+	static GameObject Make(bool active = true, Transform parent = null)
 	{
 		GameObject gameObject = new GameObject();
 		gameObject.SetActive(active);
+		gameObject.transform.parent = parent;
 		return gameObject;
 	}
 
@@ -57,10 +58,7 @@ public class JobTests
 		Rigidbody body = antiRoll.gameObject.AddComponent<Rigidbody>();
 		antiRoll.WheelL = Add<WheelCollider>();
 		antiRoll.WheelR = Add<WheelCollider>();
-		foreach (WheelCollider wheel in new[] { antiRoll.WheelL, antiRoll.WheelR })
-		{
-			wheel.radius = wheel.suspensionDistance = 0.5f;
-		}
+		antiRoll.WheelL.radius = antiRoll.WheelL.suspensionDistance = antiRoll.WheelR.radius = antiRoll.WheelR.suspensionDistance = 0.5f;
 		antiRoll.WheelL.transform.position = new Vector3(-1, heightL, 0);
 		antiRoll.WheelR.transform.position = new Vector3(1, heightR, 0);
 		antiRoll.gameObject.SendMessage("FixedUpdate");
@@ -84,27 +82,17 @@ public class JobTests
 	public void GoldIsLoadedFromTheTilesAndDumpedOnTheTruck()
 	{
 		CabRotation cab = Add<CabRotation>();
-		GameObject boom = Make();
-		boom.transform.parent = cab.transform;
-		dipperRotation dipper = Add<dipperRotation>();
-		dipper.transform.parent = boom.transform;
-		GoldLoadingScript gold = Add<GoldLoadingScript>();
-		gold.transform.parent = dipper.transform;
+		dipperRotation dipper = Make(true, Make(true, cab.transform).transform).AddComponent<dipperRotation>();
+		GoldLoadingScript gold = Make(true, dipper.transform).AddComponent<GoldLoadingScript>();
 		gold.ArrowGold = Make();
 		gold.ArrowTruck = Make(false);
 		gold.GoldForTruck = Make();
 		gold.GoldInBucket = Make(false);
 		gold.Button = Make(false);
-		Rigidbody[] pieces = { Add<Rigidbody>(), Add<Rigidbody>() };
-		foreach (Rigidbody piece in pieces)
-		{
-			piece.useGravity = false;
-			piece.transform.parent = gold.GoldInBucket.transform;
-		}
-		GameObject turnOn = new GameObject { tag = "GoldTurnOn" };
-		GameObject[] onTruck = { Make(false), Make(false) };
-		onTruck[0].transform.parent = turnOn.transform;
-		onTruck[1].transform.parent = turnOn.transform;
+		Rigidbody[] pieces = { Make(true, gold.GoldInBucket.transform).AddComponent<Rigidbody>(), Make(true, gold.GoldInBucket.transform).AddComponent<Rigidbody>() };
+		foreach (Rigidbody piece in pieces) piece.useGravity = false;
+		Transform turnOn = new GameObject { tag = "GoldTurnOn" }.transform;
+		GameObject[] onTruck = { Make(false, turnOn), Make(false, turnOn) };
 		GameObject joyStick = new GameObject { tag = "JoyStick" };
 
 		gold.gameObject.SendMessage("OnTriggerEnter", Add<Collider>("GoldTiles"));

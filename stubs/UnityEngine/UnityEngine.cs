@@ -1,7 +1,6 @@
-// Stand-in for the Unity engine, which can't run here: only the members that the game's scripts
-// call, with no engine behaviour beyond them. Members marked "host" are the engine's own side,
-// used by the tests and the example to wire a scene, send its messages and move time on.
-// Transforms only translate: rotation is kept as Euler angles and doesn't turn up or points.
+// Stand-in for the Unity engine, which can't run here: only the members that the scripts call.
+// Members marked "host" are the engine's side, for the tests and the example. Transforms only
+// translate: rotation is kept as Euler angles and turns neither up nor points.
 using System;
 using System.Collections.Generic;
 using System.Linq;
