@@ -9,11 +9,10 @@ public int Alpha;
 	{
 		if (other.gameObject.tag == "Vehicle") 
 		{
-			// The saved unlock value only grows; the scene build index minus 2 is taken as the
-			// level number.
-			if(PlayerPrefs.GetInt("Active_Levels") <Application.loadedLevel - 2)
+			// The saved unlock value only grows; finishing level LevelNum unlocks the next one.
+			if(PlayerPrefs.GetInt("Active_Levels") <Levels_.LevelNum + 1)
 			{
-				PlayerPrefs.SetInt("Active_Levels", Application.loadedLevel - 2);
+				PlayerPrefs.SetInt("Active_Levels", Levels_.LevelNum + 1);
 			}
 
 			Application.LoadLevel("Game Over");

@@ -5,7 +5,8 @@ using UnityEngine;
 /// loads the day scene three seconds later.
 /// </summary>
 public class Levels_ : MonoBehaviour {
-	public static int LevelNum;
+	// 1 until a level button sets it, so the weather buttons play the first level.
+	public static int LevelNum = 1;
 	public GameObject Loadingscreen;
 	// Use this for initialization
 	void Start () {

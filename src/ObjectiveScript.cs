@@ -52,11 +52,10 @@ public class ObjectiveScript : MonoBehaviour {
 
 	public void Gameover()
 	{
-		// Same unlock rule as LevelCompleteScript: build index minus 2, and the stored value only
-		// grows.
-		if(PlayerPrefs.GetInt("Active_Levels") <Application.loadedLevel - 2)
+		// Same unlock rule as LevelCompleteScript: the next level, and the stored value only grows.
+		if(PlayerPrefs.GetInt("Active_Levels") <Levels_.LevelNum + 1)
 		{
-			PlayerPrefs.SetInt("Active_Levels", Application.loadedLevel - 2);
+			PlayerPrefs.SetInt("Active_Levels", Levels_.LevelNum + 1);
 		}
 		PlayerPrefs.SetInt("Earning",200);
 		PlayerPrefs.SetString("GameOver","LevelComplete");

@@ -13,13 +13,15 @@ public class modenumber : MonoBehaviour {
 	// Use this for initialization
 	void Awake () 
 	{
-		// Runs in Awake so the sky and weather objects are set before any Start. For mode 2 all
-		// three weather objects stay as they are in the scene; a mode outside 2 to 5 changes
-		// nothing.
+		// Runs in Awake so the sky and weather objects are set before any Start. Mode 2 turns all
+		// three weather objects off; a mode outside 2 to 5 changes nothing.
 		if(ModeSelection.ModeNumber==2)
 		{
 			print(ModeSelection.ModeNumber);
 			RenderSettings.skybox=skyboxNight[3];
+			Snow.SetActive(false);
+			Rain.SetActive(false);
+			Steam.SetActive(false);
 		}
 		if(ModeSelection.ModeNumber==3)
 		{

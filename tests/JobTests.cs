@@ -10,14 +10,18 @@ using Xunit;
 // one test a job of shared/JOBS.md, then the rules that they rest on.
 public class JobTests
 {
+	// The level number that the game starts with, read before any test sets it.
+	static readonly int startLevel = Levels_.LevelNum;
+
 	public JobTests()
 	{
 		PlayerPrefs.DeleteAll();
 		GameObject.scene.Clear();
 		Time.Reset();
-		Application.scenes = new[] { "Menu", "Game Over", "Off-Road_Night", "off-Road_Day", "Level 2", "Level 3" };
+		Application.scenes = new[] { "Menu", "Game Over", "Off-Road_Night", "off-Road_Day" };
 		Application.LoadLevel("Menu");
-		ModeSelection.ModeNumber = Levels_.LevelNum = VehicleSelect.iD = detectionOfItems.CoinsDetection = 0;
+		ModeSelection.ModeNumber = VehicleSelect.iD = detectionOfItems.CoinsDetection = 0;
+		Levels_.LevelNum = startLevel;
 	}
 
 	static T Add<T>(string tag = "Untagged") where T : Component, new() => new GameObject(typeof(T).Name) { tag = tag }.AddComponent<T>();
@@ -127,7 +131,8 @@ public class JobTests
 	[Fact]
 	public void TheVehicleFinishesTheLevelAndUnlocksTheMenuButtons()
 	{
-		Application.LoadLevel("Level 3");
+		Levels_.LevelNum = 2;
+		Application.LoadLevel("off-Road_Day");
 		Add<LevelCompleteScript>().gameObject.SendMessage("OnTriggerEnter", Add<Collider>("Vehicle"));
 		Assert.Equal("Game Over", Application.loadedLevelName);
 		ModeSelection menu = Menu();
@@ -138,11 +143,10 @@ public class JobTests
 	[Fact]
 	public void TheUnlockValueOnlyGrowsAndOnlyTheVehicleFinishes()
 	{
-		Application.LoadLevel("Level 2");
 		PlayerPrefs.SetInt("Active_Levels", 4);
 		GameObject finish = Add<LevelCompleteScript>().gameObject;
 		finish.SendMessage("OnTriggerEnter", Add<Collider>("Item"));
-		Assert.Equal("Level 2", Application.loadedLevelName);
+		Assert.Equal("Menu", Application.loadedLevelName);
 		finish.SendMessage("OnTriggerEnter", Add<Collider>("Vehicle"));
 		Assert.Equal((4, "Game Over"), (PlayerPrefs.GetInt("Active_Levels"), Application.loadedLevelName));
 	}
@@ -150,11 +154,15 @@ public class JobTests
 	[Fact]
 	public void OnlyTheChosenLevelStaysActive()
 	{
-		Levels_.LevelNum = 2;
 		LevelManager manager = Add<LevelManager>();
 		manager.levels = new[] { Make(), Make(false), Make() };
-		manager.gameObject.SendMessage("Start");
-		Assert.Equal(new[] { false, true, false }, manager.levels.Select(l => l.activeSelf));
+		// The weather buttons set no level, so the first one shows.
+		foreach (var (level, shown) in new[] { (Levels_.LevelNum, "100"), (2, "010") })
+		{
+			Levels_.LevelNum = level;
+			manager.gameObject.SendMessage("Start");
+			Assert.Equal(shown, string.Concat(manager.levels.Select(l => l.activeSelf ? 1 : 0)));
+		}
 	}
 
 	[Fact]
@@ -234,7 +242,8 @@ public class JobTests
 	[Fact]
 	public void TheObjectivePausesUntilOkAndFillingFinishesTheLevel()
 	{
-		Application.LoadLevel("Level 3");
+		Levels_.LevelNum = 2;
+		Application.LoadLevel("off-Road_Day");
 		ObjectiveScript objective = Add<ObjectiveScript>();
 		objective.objective = Make();
 		objective.particleSys = Make(false);
@@ -249,7 +258,7 @@ public class JobTests
 		objective.gameObject.SendMessage("BtnOk");
 		Assert.Equal((1f, false, 1), (Time.timeScale, objective.objective.activeSelf, PlayerPrefs.GetInt("Objective")));
 		Time.Advance(3);
-		Assert.Equal((true, "Level 3"), (objective.wheatontruck.activeSelf, Application.loadedLevelName));
+		Assert.Equal((true, "off-Road_Day"), (objective.wheatontruck.activeSelf, Application.loadedLevelName));
 		Time.Advance(1);
 		Assert.Equal((3, 200, "LevelComplete", "Game Over"), (PlayerPrefs.GetInt("Active_Levels"), PlayerPrefs.GetInt("Earning"), PlayerPrefs.GetString("GameOver"), Application.loadedLevelName));
 	}
@@ -293,7 +302,7 @@ public class JobTests
 	{
 		Material sceneSky = new Material();
 		// Mode, then the skybox index (-1: the scene's own), then whether Snow, Rain and Steam stay.
-		foreach (var (mode, sky, snow, rain, steam) in new[] { (2, 3, true, true, true), (3, 0, true, false, false), (4, 1, false, false, true), (5, 2, false, true, false), (6, -1, true, true, true) })
+		foreach (var (mode, sky, snow, rain, steam) in new[] { (2, 3, false, false, false), (3, 0, true, false, false), (4, 1, false, false, true), (5, 2, false, true, false), (6, -1, true, true, true) })
 		{
 			RenderSettings.skybox = sceneSky;
 			ModeSelection.ModeNumber = mode;
