@@ -30,10 +30,10 @@ public class GoldLoadingScript : MonoBehaviour {
 		
 		if (other.gameObject.name.Equals ("GoldTrig")) 
 		{
-			Destroy(ArrowTruck.gameObject);
+			Destroy(ArrowTruck);
 			Debug.Log("Here to turn on the gold");
 			GoldOnTruck=GameObject.FindGameObjectWithTag("GoldTurnOn");
-			Goldi=GoldOnTruck.gameObject.transform.GetChild(0);
+			Goldi=GoldOnTruck.transform.GetChild(0);
 			Goldi.gameObject.SetActive(true);
 		
 			// Turning gravity on lets each gold piece fall out of the bucket; the loop runs

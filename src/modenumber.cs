@@ -29,7 +29,7 @@ public class modenumber : MonoBehaviour {
 			RenderSettings.skybox=skyboxNight[0];
 			Steam.SetActive(false);
 			Rain.SetActive(false);
-			print(Snow.gameObject.name);
+			print(Snow.name);
 		}
 
 		if(ModeSelection.ModeNumber==4)
@@ -39,7 +39,7 @@ public class modenumber : MonoBehaviour {
 			
 			Rain.SetActive(false);
 			Snow.SetActive(false);
-			print(Steam.gameObject.name);
+			print(Steam.name);
 		}
 
 		if(ModeSelection.ModeNumber==5)
@@ -49,7 +49,7 @@ public class modenumber : MonoBehaviour {
 			
 			Snow.SetActive(false);
 			Steam.SetActive(false);
-			print(Rain.gameObject.name);
+			print(Rain.name);
 		}
 	
 	}

@@ -42,7 +42,6 @@ namespace UnityEngine
 			scene.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeSelf { get; private set; } = true;
 		public void SetActive(bool value) => activeSelf = value;
 		public bool CompareTag(string tag) => this.tag == tag;
