@@ -14,7 +14,6 @@ GameObject Make(string name, bool active = true, string tag = "Untagged", Transf
 }
 void Show(string what, params GameObject[] objects) => Console.WriteLine(what + ": " + string.Join(", ", objects.Where(o => o.activeSelf).Select(o => o.name)));
 
-Application.scenes = new[] { "Splash", "Menu", "Game Over", "Off-Road_Night", "off-Road_Day" };
 Application.LoadLevel("Menu");
 
 // 1. The menu scene: panels, level buttons and markers, then the player's clicks.

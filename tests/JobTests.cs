@@ -18,7 +18,6 @@ public class JobTests
 		PlayerPrefs.DeleteAll();
 		GameObject.scene.Clear();
 		Time.Reset();
-		Application.scenes = new[] { "Menu", "Game Over", "Off-Road_Night", "off-Road_Day" };
 		Application.LoadLevel("Menu");
 		ModeSelection.ModeNumber = VehicleSelect.iD = detectionOfItems.CoinsDetection = 0;
 		Levels_.LevelNum = startLevel;

@@ -178,9 +178,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string[] scenes = new string[0]; // host: the build's scene list
 		public static string loadedLevelName { get; private set; }
-		public static int loadedLevel => Array.IndexOf(scenes, loadedLevelName);
 
 		public static void LoadLevel(string name)
 		{
